@@ -15,8 +15,8 @@ namespace GarnoMex
         private int idxSelCnn;
         private int idxSelSrc;
         private string ArqCfg;
-        private List<CfgConnection> Con;
-        private List<CfgSource> Sou;
+        private List<CfgConnection> connections;
+        private List<CfgSource> sources;
 
         public CfgGarnoMex()
         {
@@ -31,28 +31,28 @@ namespace GarnoMex
         {
             try
             {
-                bool flag;
+                bool inUse;
                 do
                 {
                     // Polls every 100 ms with no limit until the file is free. DoEvents keeps the
                     // UI responsive while waiting.
-                    flag = Files.InUse(this.ArqCfg);
-                    if (flag)
+                    inUse = Files.InUse(this.ArqCfg);
+                    if (inUse)
                     {
                         System.Threading.Thread.Sleep(100);
                         Application.DoEvents();
                     }
                 }
-                while (flag);
+                while (inUse);
                 // Deserialized into a separate instance and copied field by field, because the
                 // serializer builds a new object and cannot fill this one.
-                CfgGarnoMex versao = (CfgGarnoMex)Srl.Deserialize(this.ArqCfg, typeof(CfgGarnoMex));
-                this.Connections = versao.Connections;
-                this.Sources = versao.Sources;
+                CfgGarnoMex stored = (CfgGarnoMex)Srl.Deserialize(this.ArqCfg, typeof(CfgGarnoMex));
+                this.Connections = stored.Connections;
+                this.Sources = stored.Sources;
                 // Connections and Sources are assigned first because the index setters check
                 // against their counts.
-                this.SelectedIdxCnn = versao.SelectedIdxCnn;
-                this.SelectedIdxSrc = versao.SelectedIdxSrc;
+                this.SelectedIdxCnn = stored.SelectedIdxCnn;
+                this.SelectedIdxSrc = stored.SelectedIdxSrc;
             }
             catch
             {
@@ -72,11 +72,11 @@ namespace GarnoMex
         {
             get
             {
-                return this.Sou;
+                return this.sources;
             }
             set
             {
-                this.Sou = value;
+                this.sources = value;
             }
         }
 
@@ -84,11 +84,11 @@ namespace GarnoMex
         {
             get
             {
-                return this.Con;
+                return this.connections;
             }
             set
             {
-                this.Con = value;
+                this.connections = value;
             }
         }
 
