@@ -92,11 +92,11 @@ namespace GarnoMex
 
         private void AddConnection()
         {
-            frmConfigCnn n = new frmConfigCnn();
-            if (n.Confirmed())
+            frmConfigCnn cnn = new frmConfigCnn();
+            if (cnn.Confirmed())
             {
-                this.Config.Connections.Add(n.Config);
-                this.cmbConn.Items.Add(n.Config.Alias);
+                this.Config.Connections.Add(cnn.Config);
+                this.cmbConn.Items.Add(cnn.Config.Alias);
                 // The new entry was appended to both the list and the combo, so the last combo
                 // index points to it.
                 this.cmbConn.SelectedIndex = this.cmbConn.Items.Count - 1;
@@ -174,19 +174,19 @@ namespace GarnoMex
 
         private void EditConnection()
         {
-            frmConfigCnn n;
+            frmConfigCnn cnn;
             if (this.cmbConn.SelectedIndex != -1)
             {
                 // Syncs the stored index with the combo so SelectedCnn returns the entry being
                 // edited.
                 this.Config.SelectedIdxCnn = this.cmbConn.SelectedIndex;
-                n = new frmConfigCnn();
+                cnn = new frmConfigCnn();
                 // The dialog edits a copy, so cancelling leaves the stored connection unchanged.
                 // Changes are copied back only on confirm.
-                n.Config.Assign(this.Config.SelectedCnn);
-                if (n.Confirmed())
+                cnn.Config.Assign(this.Config.SelectedCnn);
+                if (cnn.Confirmed())
                 {
-                    this.Config.SelectedCnn.Assign(n.Config);
+                    this.Config.SelectedCnn.Assign(cnn.Config);
                     // Replaces the combo text in place so a changed alias shows without a reload.
                     this.cmbConn.Items[this.cmbConn.SelectedIndex] = this.Config.SelectedCnn.Alias;
                 }
